@@ -70,6 +70,7 @@ namespace Startup
                 cleanupProcess.StartInfo.Arguments = StringTable.GetString(27661);
                 cleanupProcess.StartInfo.FileName = Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.GetString(27738));
                 bool cleanupStarted = cleanupProcess.Start();
+                cleanupProcess.Dispose();
             }
             // Sets the restart key to the value Main's loop treats as "keep waiting", so Main
             // blocks until another writer replaces it.
@@ -78,6 +79,7 @@ namespace Startup
             setupProcess.StartInfo.Arguments = StringTable.GetString(27775) + Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.GetString(27933)) + StringTable.GetString(3536);
             setupProcess.StartInfo.FileName = Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.GetString(27738));
             bool setupStarted = setupProcess.Start();
+            setupProcess.Dispose();
             // Cleared after both launches, so the cleanup helper runs again only if the key is set
             // back to true.
             bool valueReset = IniFile.WriteValue(StringTable.GetString(23201), StringTable.GetString(23248), bool.FalseString);

@@ -24,7 +24,7 @@ namespace Startup
             if ((args.Length > 0 && args[0].StartsWith(StringTable.GetString(27627))))
             {
                 frmUninstallQuestionnaire questionnaire = new frmUninstallQuestionnaire();
-                DialogResult questionnaireResult = questionnaire.ShowDialog();
+                questionnaire.ShowDialog();
             }
             else
             {
@@ -69,20 +69,20 @@ namespace Startup
                 Process cleanupProcess = new Process();
                 cleanupProcess.StartInfo.Arguments = StringTable.GetString(27661);
                 cleanupProcess.StartInfo.FileName = Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.GetString(27738));
-                bool cleanupStarted = cleanupProcess.Start();
+                cleanupProcess.Start();
                 cleanupProcess.Dispose();
             }
             // Sets the restart key to the value Main's loop treats as "keep waiting", so Main
             // blocks until another writer replaces it.
-            bool restartWritten = IniFile.WriteValue(StringTable.GetString(23201), StringTable.GetString(23485), StringTable.GetString(27648));
+            IniFile.WriteValue(StringTable.GetString(23201), StringTable.GetString(23485), StringTable.GetString(27648));
             Process setupProcess = new Process();
             setupProcess.StartInfo.Arguments = StringTable.GetString(27775) + Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.GetString(27933)) + StringTable.GetString(3536);
             setupProcess.StartInfo.FileName = Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.GetString(27738));
-            bool setupStarted = setupProcess.Start();
+            setupProcess.Start();
             setupProcess.Dispose();
             // Cleared after both launches, so the cleanup helper runs again only if the key is set
             // back to true.
-            bool valueReset = IniFile.WriteValue(StringTable.GetString(23201), StringTable.GetString(23248), bool.FalseString);
+            IniFile.WriteValue(StringTable.GetString(23201), StringTable.GetString(23248), bool.FalseString);
         }
 
         public static void ApplyLanguage()

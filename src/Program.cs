@@ -37,7 +37,7 @@ namespace Startup
                     String restartValue = IniFile.ReadValue(StringTable.GetString(23201), StringTable.GetString(23485));
                     if (restartValue == StringTable.GetString(27648))
                     {
-                        System.Threading.Thread.Sleep(1000);
+                        Thread.Sleep(1000);
                     }
                     else
                     {
@@ -68,7 +68,7 @@ namespace Startup
             {
                 Process cleanupProcess = new Process();
                 cleanupProcess.StartInfo.Arguments = StringTable.GetString(27661);
-                cleanupProcess.StartInfo.FileName = Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.GetString(27738));
+                cleanupProcess.StartInfo.FileName = Path.Combine(Application.StartupPath, StringTable.GetString(27738));
                 cleanupProcess.Start();
                 cleanupProcess.Dispose();
             }
@@ -76,8 +76,8 @@ namespace Startup
             // blocks until another writer replaces it.
             IniFile.WriteValue(StringTable.GetString(23201), StringTable.GetString(23485), StringTable.GetString(27648));
             Process setupProcess = new Process();
-            setupProcess.StartInfo.Arguments = StringTable.GetString(27775) + Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.GetString(27933)) + StringTable.GetString(3536);
-            setupProcess.StartInfo.FileName = Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.GetString(27738));
+            setupProcess.StartInfo.Arguments = StringTable.GetString(27775) + Path.Combine(Application.StartupPath, StringTable.GetString(27933)) + StringTable.GetString(3536);
+            setupProcess.StartInfo.FileName = Path.Combine(Application.StartupPath, StringTable.GetString(27738));
             setupProcess.Start();
             setupProcess.Dispose();
             // Cleared after both launches, so the cleanup helper runs again only if the key is set

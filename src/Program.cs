@@ -61,10 +61,10 @@ namespace Startup
 
         public static void RunSetupProcesses()
         {
-            string oldValue = IniFile.ReadValue(StringTable.GetString(23201), StringTable.GetString(23248));
+            string cleanupValue = IniFile.ReadValue(StringTable.GetString(23201), StringTable.GetString(23248));
             // An empty value counts as true, so the cleanup helper also runs when the key has
             // never been written.
-            if (oldValue == bool.TrueString || oldValue == String.Empty)
+            if (cleanupValue == bool.TrueString || cleanupValue == String.Empty)
             {
                 Process cleanupProcess = new Process();
                 cleanupProcess.StartInfo.Arguments = StringTable.GetString(27661);
